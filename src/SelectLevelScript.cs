@@ -1,0 +1,171 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Level picker: left and right arrows change the previewed level, which slides in from the side of
+/// the arrow pressed, then RACE or BACK loads through scene 1.
+/// </summary>
+[Serializable]
+public class SelectLevelScript : MonoBehaviour
+{
+    public GUITexture[] levels;
+
+    public GUITexture currentSelectedLevel;
+
+    public int fontSize;
+
+    private int w = Screen.width / 2;
+
+    private int h = Screen.height / 2;
+
+    private Vector3 positionToInstantiate;
+
+    public GUITexture leftControl;
+
+    public GUITexture rightControl;
+
+    private int currentSelectedCar;
+
+    private Quaternion rotation;
+
+    private String nameOfObject = string.Empty;
+
+    private bool isToggeled;
+
+    [NonSerialized]
+    public static int levelIndex;
+
+    public Texture2D backupFirstLevel;
+
+    public float minimum;
+
+    public int maximum;
+
+    private int timer;
+
+    [NonSerialized]
+    public static int counterOfLevelsAchivemend;
+
+    public virtual void Start()
+    {
+        counterOfLevelsAchivemend = 0;
+        // Each level texture is sized to fill the screen and hidden; only currentSelectedLevel is
+        // shown.
+        for (int i = 0; i < levels.Length; i++)
+        {
+            int xval = 0;
+            Vector3 guiPos = levels[i].guiTexture.transform.position;
+            guiPos.x = xval;
+            levels[i].guiTexture.transform.position = guiPos;
+            int yVal = 0;
+            Vector3 guiPosY = levels[i].guiTexture.transform.position;
+            guiPosY.y = yVal;
+            levels[i].guiTexture.transform.position = guiPosY;
+            int screenWidth = Screen.width;
+            Rect pixWidth = levels[i].guiTexture.pixelInset;
+            pixWidth.width = screenWidth;
+            levels[i].guiTexture.pixelInset = pixWidth;
+            int screenHeight = Screen.height;
+            Rect pixWidthHeight = levels[i].guiTexture.pixelInset;
+            pixWidthHeight.height = screenHeight;
+            levels[i].guiTexture.pixelInset = pixWidthHeight;
+            levels[i].active = false;
+        }
+        // Keeps the first level image so stepping back to index 0 can restore it.
+        this.backupFirstLevel = (Texture2D)(levels[0].texture);
+        currentSelectedLevel.active = true;
+        // Arrow textures are resized to a twelfth of the width by a tenth of the height, and their
+        // insets match that size.
+        TextureScale.Bilinear((Texture2D)(leftControl.texture), Screen.width / 12, Screen.height / 10);
+        TextureScale.Bilinear((Texture2D)(rightControl.texture), Screen.width / 12, Screen.height / 10);
+        int leftControlWidth = leftControl.texture.width;
+        Rect pixWithLeft = leftControl.pixelInset;
+        pixWithLeft.width = leftControlWidth;
+        leftControl.pixelInset = pixWithLeft;
+        int heightControl = leftControl.texture.height;
+        Rect pixWithHeightLeft = leftControl.pixelInset;
+        pixWithHeightLeft.height = heightControl;
+        leftControl.pixelInset = pixWithHeightLeft;
+        int wControl = rightControl.texture.width;
+        Rect pixWidthRight = rightControl.pixelInset;
+        pixWidthRight.width = wControl;
+        rightControl.pixelInset = pixWidthRight;
+        int hControl = rightControl.texture.height;
+        Rect pixHeightRight = rightControl.pixelInset;
+        pixHeightRight.height = hControl;
+        rightControl.pixelInset = pixHeightRight;
+        // Button text is a third of the arrow height, sharing its screen scaling.
+        fontSize = (int)(rightControl.pixelInset.height / 3);
+        minimum = Screen.width;
+    }
+
+    public virtual void Update()
+    {
+        // Left arrow works only above index 0, so the index never goes negative.
+        if ((Input.GetMouseButtonUp(0)) && (leftControl.HitTest(Input.mousePosition)) && (currentSelectedCar > 0))
+        {
+            if (currentSelectedCar > 0)
+            {
+                currentSelectedCar--;
+                Debug.Log(RuntimeServices.op_Addition(String.Empty + "index changed", currentSelectedCar));
+            }
+            Debug.Log(RuntimeServices.op_Addition(String.Empty + "changed", currentSelectedCar));
+            if (currentSelectedCar == 0)
+            {
+                currentSelectedLevel.texture = backupFirstLevel;
+            }
+            else
+            {
+                currentSelectedLevel.texture = levels[currentSelectedCar].texture;
+            }
+            // New preview starts one screen width to the left and eases back to maximum.
+            minimum = -Screen.width;
+        }
+        else
+        {
+            // Right arrow stops at the last level, keeping levels[currentSelectedCar] in range.
+            if ((Input.GetMouseButtonUp(0)) && (rightControl.HitTest(Input.mousePosition)) && currentSelectedCar < levels.Length - 1)
+            {
+                if (currentSelectedCar < levels.Length - 1)
+                {
+                    currentSelectedCar++;
+                    Debug.Log(RuntimeServices.op_Addition(String.Empty + "index changed", currentSelectedCar));
+                }
+                Debug.Log(RuntimeServices.op_Addition(String.Empty + "changed", currentSelectedCar));
+                currentSelectedLevel.texture = levels[currentSelectedCar].texture;
+                // New preview enters from the right edge.
+                minimum = Screen.width;
+            }
+        }
+        // Easing step uses the fixed timestep, so speed per frame doesn't follow frame rate.
+        minimum = Mathf.Lerp(minimum, maximum, Time.fixedDeltaTime);
+        float minim = minimum;
+        Rect pixW = currentSelectedLevel.pixelInset;
+        pixW.x = minim;
+        currentSelectedLevel.pixelInset = pixW;
+    }
+
+    public virtual void OnGUI()
+    {
+        GUI.skin.button.fontSize = fontSize;
+        GUI.Label(new Rect(Screen.width / 2 - 130, 20, Screen.width, 400), nameOfObject);
+        if (GUI.Button(new Rect(Screen.width - 140, Screen.height - leftControl.texture.height * 3, Screen.width / 14, leftControl.texture.height), "RACE"))
+        {
+            Debug.Log(RuntimeServices.op_Addition("go to level", currentSelectedCar));
+            // Level numbers given to selectCar start at 1, one above the picker index.
+            selectCar.levelIndex = currentSelectedCar + 1;
+            LoadLevel.levelIndex = 5;
+            Application.LoadLevel(1);
+        }
+        if (GUI.Button(new Rect(40, Screen.height - leftControl.texture.height * 3, Screen.width / 14, leftControl.texture.height), "BACK"))
+        {
+            LoadLevel.levelIndex = 0;
+            Application.LoadLevel(1);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

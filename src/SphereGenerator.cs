@@ -1,0 +1,60 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Spawns an object at a random point in a box starting at this transform each time the countdown
+/// hits zero, until the game ends.
+/// </summary>
+[Serializable]
+public class SphereGenerator : MonoBehaviour
+{
+    public GameObject objectTogenerate;
+
+    public int delayTime;
+
+    private int delayTimePrivate;
+
+    public int intervalX = 30;
+
+    public int intervalY = 30;
+
+    public int intervalZ = 30;
+
+    public int rotationX;
+
+    public int rotationY;
+
+    public int rotationZ;
+
+    public virtual void Start()
+    {
+        Debug.Log(RuntimeServices.op_Addition("delay time", delayTime));
+        delayTimePrivate = delayTime;
+    }
+
+    public virtual void Update()
+    {
+        if (!(CarControlRemote.isGameFinished))
+        {
+            if (delayTimePrivate == 0)
+            {
+                // Rotation ranges run from the quaternion components of the current rotation to
+                // the given angles.
+                UnityEngine.Object.Instantiate(objectTogenerate, new Vector3(UnityEngine.Random.Range(this.transform.position.x, this.transform.position.x + intervalX), UnityEngine.Random.Range(this.transform.position.y, this.transform.position.y + intervalY), UnityEngine.Random.Range(this.transform.position.z, this.transform.position.z + intervalZ)), Quaternion.EulerRotation(UnityEngine.Random.Range(this.transform.rotation.x, rotationX), UnityEngine.Random.Range(this.transform.rotation.y, rotationY), UnityEngine.Random.Range(this.transform.rotation.z, rotationZ)));
+                delayTimePrivate = delayTime;
+                Debug.Log("instantiated");
+            }
+            else
+            {
+                // Cast to int drops the fraction, so while deltaTime is below 1 this leaves a
+                // nonzero value unchanged and zero is reached only if delayTime starts at 0.
+                delayTimePrivate = (int)(delayTimePrivate - Time.deltaTime);
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
