@@ -1,0 +1,8 @@
+// Stand-in of UnityEngine.GUIStyle (the Unity engine can't be had here).
+namespace UnityEngine
+{
+    public class GUIStyle
+    {
+        public int fontSize;
+    }
+}

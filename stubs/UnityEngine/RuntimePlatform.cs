@@ -1,0 +1,9 @@
+// Stand-in of UnityEngine.RuntimePlatform (the Unity engine can't be had here).
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        LinuxPlayer,
+        Android
+    }
+}
