@@ -145,17 +145,14 @@ namespace Example
             return Engine.objects.FirstOrDefault(gameObject => gameObject.name == name);
         }
 
-        /// <summary>Frames until one passes without loading a scene, the first with this command's input.</summary>
+        /// <summary>A frame with this command's input, then frames until one passes without loading a scene.</summary>
         private static void Settle()
         {
-            bool loaded;
-            int frame = 0;
-            do
+            Engine.Frame();
+            Input.Clear();
+            for (int frame = 0; frame < 10 && Engine.Frame(); frame++)
             {
-                loaded = Engine.Frame();
-                Input.Clear();
             }
-            while (loaded && ++frame < 10);
         }
 
         private static void Frames(float count, params Touch[] touches)
