@@ -21,8 +21,9 @@ public class TrackTest : GameTest
     [Fact]
     public void ACrashEndsTheRaceButTheRoadDoesNot()
     {
+        Play("press quickRaceNormal", "wait 1");
         string road = Engine.objects.Select(gameObject => gameObject.name).First(name => name.StartsWith("Road") && name.EndsWith("(Clone)"));
-        Assert.DoesNotContain("Retry", Play("press quickRaceNormal", "wait 1", "collide " + Car + " " + road, "wait 0.5"));
+        Assert.DoesNotContain("Retry", Play("collide " + Car + " " + road, "wait 0.5"));
 
         Assert.DoesNotContain("Retry", Play("collide " + Car + " Barrel"));
         Assert.Contains("Retry", Play("wait 0.32"));
