@@ -70,7 +70,7 @@ namespace UnityEngine
             }
             foreach (GameObject gameObject in objects.ToArray())
             {
-                if (Time.time >= gameObject.destroyAt)
+                if (levelToLoad >= 0 || Time.time >= gameObject.destroyAt)
                 {
                     Remove(gameObject);
                 }
@@ -78,10 +78,6 @@ namespace UnityEngine
             if (levelToLoad < 0)
             {
                 return false;
-            }
-            foreach (GameObject gameObject in objects.ToArray())
-            {
-                Remove(gameObject);
             }
             Application.loadedLevel = levelToLoad;
             levelToLoad = -1;
