@@ -70,7 +70,7 @@ namespace Example
             sphere.AddComponent<DestroyAfterTimeElapsed>();
             SphereGenerator spheres = Place("SphereGenerator", -15, 10, -60).AddComponent<SphereGenerator>();
             spheres.objectTogenerate = sphere;
-            spheres.delayTime = 50;
+            spheres.delayTime = 1;
             GameObject bullet = Prefab("Bullet");
             bullet.AddComponent<Rigidbody>();
             bullet.AddComponent<DestroyAfterTimeElapsed>();

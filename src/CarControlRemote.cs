@@ -324,7 +324,7 @@ public class CarControlRemote : MonoBehaviour
         // Money also accrues whenever the race is running and the throttle is at least 0.1.
         if (!isGameFinished && !isLevelFinished && rb.motorInput >= 0.1f)
         {
-            moneyToBuy += Time.maximumDeltaTime;
+            moneyToBuy += Time.deltaTime;
         }
 
         // Shows the seconds remaining, rounded: 40 − 12.3 = 27.7 shows "28".
@@ -338,7 +338,7 @@ public class CarControlRemote : MonoBehaviour
 
 
         print(rb.transform.rotation.y);
-        if (moneyToBuy > 100 && rb.transform.rotation.eulerAngles.y < 100 || rb.transform.rotation.eulerAngles.y > 260)
+        if (moneyToBuy > 100 && (rb.transform.rotation.eulerAngles.y < 100 || rb.transform.rotation.eulerAngles.y > 260))
         {
             isGameFinished = true;
         }

@@ -85,7 +85,7 @@ public class MenuExampleJS : MonoBehaviour
         // scaled.
         Time.timeScale = 1;
         CarControlRemote.isGameFinished = false;
-        CarControlRemote.isGameFinished = false;
+        CarControlRemote.isLevelFinished = false;
         float xPos = -0.05f;
         Vector3 pos = nameOfGame.transform.position;
         float yPos;

@@ -13,7 +13,7 @@ public class SphereGenerator : MonoBehaviour
 
     public int delayTime;
 
-    private int delayTimePrivate;
+    private float delayTimePrivate;
 
     public int intervalX = 30;
 
@@ -37,19 +37,17 @@ public class SphereGenerator : MonoBehaviour
     {
         if (!(CarControlRemote.isGameFinished))
         {
-            if (delayTimePrivate == 0)
+            if (delayTimePrivate <= 0)
             {
-                // Rotation ranges run from the quaternion components of the current rotation to
-                // the given angles.
-                UnityEngine.Object.Instantiate(objectTogenerate, new Vector3(UnityEngine.Random.Range(this.transform.position.x, this.transform.position.x + intervalX), UnityEngine.Random.Range(this.transform.position.y, this.transform.position.y + intervalY), UnityEngine.Random.Range(this.transform.position.z, this.transform.position.z + intervalZ)), Quaternion.EulerRotation(UnityEngine.Random.Range(this.transform.rotation.x, rotationX), UnityEngine.Random.Range(this.transform.rotation.y, rotationY), UnityEngine.Random.Range(this.transform.rotation.z, rotationZ)));
+                // Rotation ranges run from the angles of the current rotation to the given angles.
+                UnityEngine.Object.Instantiate(objectTogenerate, new Vector3(UnityEngine.Random.Range(this.transform.position.x, this.transform.position.x + intervalX), UnityEngine.Random.Range(this.transform.position.y, this.transform.position.y + intervalY), UnityEngine.Random.Range(this.transform.position.z, this.transform.position.z + intervalZ)), Quaternion.Euler(UnityEngine.Random.Range(this.transform.rotation.eulerAngles.x, rotationX), UnityEngine.Random.Range(this.transform.rotation.eulerAngles.y, rotationY), UnityEngine.Random.Range(this.transform.rotation.eulerAngles.z, rotationZ)));
                 delayTimePrivate = delayTime;
                 Debug.Log("instantiated");
             }
             else
             {
-                // Cast to int drops the fraction, so while deltaTime is below 1 this leaves a
-                // nonzero value unchanged and zero is reached only if delayTime starts at 0.
-                delayTimePrivate = (int)(delayTimePrivate - Time.deltaTime);
+                // Counts down delayTime seconds.
+                delayTimePrivate = delayTimePrivate - Time.deltaTime;
             }
         }
     }

@@ -73,9 +73,8 @@ public class SphereGunGenerator : MonoBehaviour
                 }
                 else
                 {
-                    // Int truncation means a deltaTime under 1 leaves a nonzero countdown
-                    // unchanged; only a countdown of 0 or less fires, after which it restarts at
-                    // shootTrigger.
+                    // Int truncation takes one off each frame while deltaTime is under 1, so the
+                    // countdown runs in frames; at 0 it fires and restarts at shootTrigger.
                     canShootTimer = (int)(canShootTimer - Time.deltaTime);
                 }
             }

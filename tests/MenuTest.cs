@@ -27,6 +27,15 @@ public class MenuTest : GameTest
     }
 
     [Fact]
+    public void ARaceLeftAsItsCrashEndsItStartsAfreshFromTheMenu()
+    {
+        Play("press quickRaceNormal", "collide SportCar(Clone) Barrel", "wait 0.3", "key escape", "press BACK");
+        Assert.Equal(0, Application.loadedLevel);
+
+        Assert.Contains("Label (0, 120, 1000, 300) $ 01\n", Play("press quickRaceNormal", "wait 1"));
+    }
+
+    [Fact]
     public void CreditsShowAndHideAgain()
     {
         const string credits = "Uses Edy's Vehicle Physics by Sam Carter";

@@ -18,7 +18,7 @@ public class RaceTest : GameTest
     {
         string screen = Play("press quickRaceNormal", "wait 1");
         Assert.Contains("Label (540, 60, 400, 100) 39\n", screen);
-        Assert.Contains("Label (0, 120, 1000, 300) $ 17\n", screen);
+        Assert.Contains("Label (0, 120, 1000, 300) $ 01\n", screen);
         Assert.Equal(1, Car.motorInput);
 
         Play("wait 3");
@@ -26,7 +26,7 @@ public class RaceTest : GameTest
         Assert.Equal(12.5f, CarMain.SpeedMS, 1);
 
         Play("touch accelerateGuiTexture leftGuiTexture 1");
-        Assert.True(CarControlRemote.moneyToBuy > 41 + 50);
+        Assert.True(CarControlRemote.moneyToBuy > 2 + 50);
         Assert.True(Heading < 150);
         Assert.Equal(-1, Car.steerInput);
     }
@@ -57,10 +57,11 @@ public class RaceTest : GameTest
     }
 
     [Fact]
-    public void TheRaceEndsWhenTheCarTurnsRoundAndMainMenuSavesAndGoesToLevelSelect()
+    public void TheRaceEndsWhenTheCarTurnsRoundWithOver100MoneyAndMainMenuSavesAndGoesToLevelSelect()
     {
-        Assert.DoesNotContain("Retry", Play("press quickRaceNormal", "touch rightGuiTexture 1.5"));
-        Assert.Contains("Retry", Play("touch rightGuiTexture 0.5"));
+        Assert.DoesNotContain("Retry", Play("press quickRaceNormal", "touch rightGuiTexture 2"));
+        Assert.True(Heading > 260);
+        Assert.Contains("Retry", Play("touch accelerateGuiTexture 2"));
 
         Play("press Main Menu");
         Assert.NotNull(File("money.txt"));

@@ -44,12 +44,6 @@ namespace UnityEngine
             return From(System.Numerics.Quaternion.CreateFromYawPitchRoll(y * Mathf.Deg2Rad, x * Mathf.Deg2Rad, z * Mathf.Deg2Rad));
         }
 
-        /// <summary>As Euler, with the angles in radians.</summary>
-        public static Quaternion EulerRotation(float x, float y, float z)
-        {
-            return Euler(x * Mathf.Rad2Deg, y * Mathf.Rad2Deg, z * Mathf.Rad2Deg);
-        }
-
         /// <summary>The rotation whose forward axis points along forward, with y up.</summary>
         public static Quaternion LookRotation(Vector3 forward)
         {

@@ -16,10 +16,5 @@ namespace UnityEngine
         {
             get { return 0.02f; }
         }
-
-        public static float maximumDeltaTime
-        {
-            get { return 1 / 3f; }
-        }
     }
 }
