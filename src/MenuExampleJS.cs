@@ -86,56 +86,44 @@ public class MenuExampleJS : MonoBehaviour
         Time.timeScale = 1;
         CarControlRemote.isGameFinished = false;
         CarControlRemote.isLevelFinished = false;
-        float xPos = -0.05f;
-        Vector3 pos = nameOfGame.transform.position;
-        float yPos;
-        pos.x = xPos;
-        nameOfGame.transform.position = pos;
-        yPos = 0.55f;
-        Vector3 pos_0 = nameOfGame.transform.position;
-        pos_0.y = yPos;
-        nameOfGame.transform.position = pos_0;
+        Vector3 posX = nameOfGame.transform.position;
+        posX.x = -0.05f;
+        nameOfGame.transform.position = posX;
+        Vector3 posY = nameOfGame.transform.position;
+        posY.y = 0.55f;
+        nameOfGame.transform.position = posY;
         // Title inset sits at a twentieth of the width and a fortieth of the height. Example:
         // 1280x720 gives x = 64, y = 18.
-        int fps = Screen.width / 20;
-        Rect rect = nameOfGame.pixelInset;
-        rect.x = fps;
-        nameOfGame.pixelInset = rect;
-        int fps_0 = Screen.height / 40;
-        Rect rect_0 = nameOfGame.pixelInset;
-        rect_0.y = fps_0;
-        nameOfGame.pixelInset = rect_0;
+        Rect insetX = nameOfGame.pixelInset;
+        insetX.x = Screen.width / 20;
+        nameOfGame.pixelInset = insetX;
+        Rect insetY = nameOfGame.pixelInset;
+        insetY.y = Screen.height / 40;
+        nameOfGame.pixelInset = insetY;
         // A z of 100 sets this GUITexture's draw order against the background picture.
-        int zValue = 100;
         Vector3 zPos = nameOfGame.transform.position;
-        zPos.z = zValue;
+        zPos.z = 100;
         nameOfGame.transform.position = zPos;
-        int screenWidth = Screen.width;
-        Rect rect_1 = nameOfGame.pixelInset;
-        rect_1.width = screenWidth;
-        nameOfGame.pixelInset = rect_1;
-        int screenHeight = Screen.height / 2;
-        Rect rect_2 = nameOfGame.pixelInset;
-        rect_2.height = screenHeight;
-        nameOfGame.pixelInset = rect_2;
+        Rect insetWidth = nameOfGame.pixelInset;
+        insetWidth.width = Screen.width;
+        nameOfGame.pixelInset = insetWidth;
+        Rect insetHeight = nameOfGame.pixelInset;
+        insetHeight.height = Screen.height / 2;
+        nameOfGame.pixelInset = insetHeight;
         // Negative half-screen offsets with full-screen size make the background picture cover the
         // whole screen around its transform position.
-        int scrWidth = -(Screen.width / 2);
-        Rect pP = mainPicture.pixelInset;
-        pP.x = scrWidth;
-        this.mainPicture.pixelInset = pP;
-        int scrHeight = -(Screen.height / 2);
-        Rect pP_0 = mainPicture.pixelInset;
-        pP_0.y = scrHeight;
-        this.mainPicture.pixelInset = pP_0;
-        int backWitdh = Screen.width;
-        Rect pPW = mainPicture.pixelInset;
-        pPW.width = backWitdh;
-        this.mainPicture.pixelInset = pPW;
-        int backHeight = Screen.height;
-        Rect pPH = mainPicture.pixelInset;
-        pPH.height = backHeight;
-        this.mainPicture.pixelInset = pPH;
+        Rect pictureX = mainPicture.pixelInset;
+        pictureX.x = -(Screen.width / 2);
+        this.mainPicture.pixelInset = pictureX;
+        Rect pictureY = mainPicture.pixelInset;
+        pictureY.y = -(Screen.height / 2);
+        this.mainPicture.pixelInset = pictureY;
+        Rect pictureWidth = mainPicture.pixelInset;
+        pictureWidth.width = Screen.width;
+        this.mainPicture.pixelInset = pictureWidth;
+        Rect pictureHeight = mainPicture.pixelInset;
+        pictureHeight.height = Screen.height;
+        this.mainPicture.pixelInset = pictureHeight;
         w = Screen.width;
         h = Screen.height;
         {
@@ -182,7 +170,6 @@ public class MenuExampleJS : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        var tmpVar = this;
         // Sliding stops once minim is within 10 pixels of maxim; minim is an int, so each step
         // drops its fraction.
         if (minim < maxim - 10)
@@ -255,7 +242,7 @@ public class MenuExampleJS : MonoBehaviour
         if (isCreditsSelected)
         {
             // Screen-fraction rect: starts at 28% across and 20% down, 60% wide and 20% high.
-            Rect r = tmpVar.ScrRect(0.28f, 0.2f, 0.6f, 0.2f);
+            Rect r = ScrRect(0.28f, 0.2f, 0.6f, 0.2f);
             if (GUI.Button(r, "Uses Edy's Vehicle Physics by Sam Carter"))
             {
                 // Pressing the credits line restores the saved texture and hides it.
