@@ -35,21 +35,17 @@ public class SettingsGameScript : MonoBehaviour
         }
         // Font sizes below all come from a tenth of the screen height.
         fontSize = Screen.height / 10;
-        int val = -(Screen.width / 2);
         Rect pixA = backgroundPicture.pixelInset;
-        pixA.x = val;
+        pixA.x = -(Screen.width / 2);
         backgroundPicture.pixelInset = pixA;
-        int val_0 = -(Screen.height / 2);
         Rect pixB = backgroundPicture.pixelInset;
-        pixB.y = val_0;
+        pixB.y = -(Screen.height / 2);
         backgroundPicture.pixelInset = pixB;
-        int val_1 = Screen.width;
         Rect pixC = backgroundPicture.pixelInset;
-        pixC.width = val_1;
+        pixC.width = Screen.width;
         backgroundPicture.pixelInset = pixC;
-        int val_2 = Screen.height;
         Rect pixD = backgroundPicture.pixelInset;
-        pixD.height = val_2;
+        pixD.height = Screen.height;
         backgroundPicture.pixelInset = pixD;
     }
 
