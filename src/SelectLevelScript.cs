@@ -25,7 +25,7 @@ public class SelectLevelScript : MonoBehaviour
 
     public GUITexture rightControl;
 
-    private int currentSelectedCar;
+    private int currentLevelIndex;
 
     private Quaternion rotation;
 
@@ -54,21 +54,17 @@ public class SelectLevelScript : MonoBehaviour
         // shown.
         for (int i = 0; i < levels.Length; i++)
         {
-            int xval = 0;
             Vector3 guiPos = levels[i].guiTexture.transform.position;
-            guiPos.x = xval;
+            guiPos.x = 0;
             levels[i].guiTexture.transform.position = guiPos;
-            int yVal = 0;
             Vector3 guiPosY = levels[i].guiTexture.transform.position;
-            guiPosY.y = yVal;
+            guiPosY.y = 0;
             levels[i].guiTexture.transform.position = guiPosY;
-            int screenWidth = Screen.width;
             Rect pixWidth = levels[i].guiTexture.pixelInset;
-            pixWidth.width = screenWidth;
+            pixWidth.width = Screen.width;
             levels[i].guiTexture.pixelInset = pixWidth;
-            int screenHeight = Screen.height;
             Rect pixWidthHeight = levels[i].guiTexture.pixelInset;
-            pixWidthHeight.height = screenHeight;
+            pixWidthHeight.height = Screen.height;
             levels[i].guiTexture.pixelInset = pixWidthHeight;
             levels[i].active = false;
         }
@@ -79,21 +75,17 @@ public class SelectLevelScript : MonoBehaviour
         // insets match that size.
         TextureScale.Bilinear((Texture2D)(leftControl.texture), Screen.width / 12, Screen.height / 10);
         TextureScale.Bilinear((Texture2D)(rightControl.texture), Screen.width / 12, Screen.height / 10);
-        int leftControlWidth = leftControl.texture.width;
         Rect pixWithLeft = leftControl.pixelInset;
-        pixWithLeft.width = leftControlWidth;
+        pixWithLeft.width = leftControl.texture.width;
         leftControl.pixelInset = pixWithLeft;
-        int heightControl = leftControl.texture.height;
         Rect pixWithHeightLeft = leftControl.pixelInset;
-        pixWithHeightLeft.height = heightControl;
+        pixWithHeightLeft.height = leftControl.texture.height;
         leftControl.pixelInset = pixWithHeightLeft;
-        int wControl = rightControl.texture.width;
         Rect pixWidthRight = rightControl.pixelInset;
-        pixWidthRight.width = wControl;
+        pixWidthRight.width = rightControl.texture.width;
         rightControl.pixelInset = pixWidthRight;
-        int hControl = rightControl.texture.height;
         Rect pixHeightRight = rightControl.pixelInset;
-        pixHeightRight.height = hControl;
+        pixHeightRight.height = rightControl.texture.height;
         rightControl.pixelInset = pixHeightRight;
         // Button text is a third of the arrow height, sharing its screen scaling.
         fontSize = (int)(rightControl.pixelInset.height / 3);
@@ -103,46 +95,45 @@ public class SelectLevelScript : MonoBehaviour
     public virtual void Update()
     {
         // Left arrow works only above index 0, so the index never goes negative.
-        if ((Input.GetMouseButtonUp(0)) && (leftControl.HitTest(Input.mousePosition)) && (currentSelectedCar > 0))
+        if ((Input.GetMouseButtonUp(0)) && (leftControl.HitTest(Input.mousePosition)) && (currentLevelIndex > 0))
         {
-            if (currentSelectedCar > 0)
+            if (currentLevelIndex > 0)
             {
-                currentSelectedCar--;
-                Debug.Log(RuntimeServices.op_Addition(String.Empty + "index changed", currentSelectedCar));
+                currentLevelIndex--;
+                Debug.Log(RuntimeServices.op_Addition(String.Empty + "index changed", currentLevelIndex));
             }
-            Debug.Log(RuntimeServices.op_Addition(String.Empty + "changed", currentSelectedCar));
-            if (currentSelectedCar == 0)
+            Debug.Log(RuntimeServices.op_Addition(String.Empty + "changed", currentLevelIndex));
+            if (currentLevelIndex == 0)
             {
                 currentSelectedLevel.texture = backupFirstLevel;
             }
             else
             {
-                currentSelectedLevel.texture = levels[currentSelectedCar].texture;
+                currentSelectedLevel.texture = levels[currentLevelIndex].texture;
             }
             // New preview starts one screen width to the left and eases back to maximum.
             minimum = -Screen.width;
         }
         else
         {
-            // Right arrow stops at the last level, keeping levels[currentSelectedCar] in range.
-            if ((Input.GetMouseButtonUp(0)) && (rightControl.HitTest(Input.mousePosition)) && currentSelectedCar < levels.Length - 1)
+            // Right arrow stops at the last level, keeping levels[currentLevelIndex] in range.
+            if ((Input.GetMouseButtonUp(0)) && (rightControl.HitTest(Input.mousePosition)) && currentLevelIndex < levels.Length - 1)
             {
-                if (currentSelectedCar < levels.Length - 1)
+                if (currentLevelIndex < levels.Length - 1)
                 {
-                    currentSelectedCar++;
-                    Debug.Log(RuntimeServices.op_Addition(String.Empty + "index changed", currentSelectedCar));
+                    currentLevelIndex++;
+                    Debug.Log(RuntimeServices.op_Addition(String.Empty + "index changed", currentLevelIndex));
                 }
-                Debug.Log(RuntimeServices.op_Addition(String.Empty + "changed", currentSelectedCar));
-                currentSelectedLevel.texture = levels[currentSelectedCar].texture;
+                Debug.Log(RuntimeServices.op_Addition(String.Empty + "changed", currentLevelIndex));
+                currentSelectedLevel.texture = levels[currentLevelIndex].texture;
                 // New preview enters from the right edge.
                 minimum = Screen.width;
             }
         }
         // Easing step uses the fixed timestep, so speed per frame doesn't follow frame rate.
         minimum = Mathf.Lerp(minimum, maximum, Time.fixedDeltaTime);
-        float minim = minimum;
         Rect pixW = currentSelectedLevel.pixelInset;
-        pixW.x = minim;
+        pixW.x = minimum;
         currentSelectedLevel.pixelInset = pixW;
     }
 
@@ -152,9 +143,9 @@ public class SelectLevelScript : MonoBehaviour
         GUI.Label(new Rect(Screen.width / 2 - 130, 20, Screen.width, 400), nameOfObject);
         if (GUI.Button(new Rect(Screen.width - 140, Screen.height - leftControl.texture.height * 3, Screen.width / 14, leftControl.texture.height), "RACE"))
         {
-            Debug.Log(RuntimeServices.op_Addition("go to level", currentSelectedCar));
+            Debug.Log(RuntimeServices.op_Addition("go to level", currentLevelIndex));
             // Level numbers given to selectCar start at 1, one above the picker index.
-            selectCar.levelIndex = currentSelectedCar + 1;
+            selectCar.levelIndex = currentLevelIndex + 1;
             LoadLevel.levelIndex = 5;
             Application.LoadLevel(1);
         }
