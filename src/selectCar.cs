@@ -95,24 +95,24 @@ public class selectCar : MonoBehaviour
         fontSize = (((int)(rightControl.pixelInset.height/3)));
         if (System.IO.File.Exists(String.Concat(Application.persistentDataPath,"/levels.txt")))
         {
-            var tw = System.IO.File.OpenText(String.Concat(Application.persistentDataPath,"/levels.txt"));
+            var levelsReader = System.IO.File.OpenText(String.Concat(Application.persistentDataPath,"/levels.txt"));
             // Each line of levels.txt stands for one purchased unlock; the content is ignored.
-            for (var line = tw.ReadLine(); line != null; line = tw.ReadLine())
+            for (var line = levelsReader.ReadLine(); line != null; line = levelsReader.ReadLine())
             {
                 counterOfLevelsAchivemend++;
             }
-            tw.Close();
+            levelsReader.Close();
         }
         if (System.IO.File.Exists(String.Concat(Application.persistentDataPath,"/money.txt")))
         {
-            var twu = System.IO.File.OpenText(String.Concat(Application.persistentDataPath,"/money.txt"));
-            for (var linel = twu.ReadLine(); linel != null; linel = twu.ReadLine())
+            var moneyReader = System.IO.File.OpenText(String.Concat(Application.persistentDataPath,"/money.txt"));
+            for (var line = moneyReader.ReadLine(); line != null; line = moneyReader.ReadLine())
             {
                 // Every line is summed. float.Parse throws on an empty or non-numeric line and
                 // reads it in the current culture.
-                moneyEarned += float.Parse(linel);
+                moneyEarned += float.Parse(line);
             }
-            twu.Close();
+            moneyReader.Close();
         }
     }
     public virtual void Update()
@@ -130,7 +130,7 @@ public class selectCar : MonoBehaviour
             else
                 if (currentSelectedCar >= spawnObjects.Length)
                 currentSelectedCar = 0;
-            if (preInstantatedObject != (UnityEngine.Object)(spawnObjects[currentSelectedCar]))
+            if (preInstantatedObject != spawnObjects[currentSelectedCar])
                 preInstantatedObject = spawnObjects[currentSelectedCar];
             if (preInstantatedObject.transform.name != currentObject.transform.name)
             {
@@ -152,7 +152,7 @@ public class selectCar : MonoBehaviour
             else
                 if (currentSelectedCar >= spawnObjects.Length)
                 currentSelectedCar = 0;
-            if (preInstantatedObject != (UnityEngine.Object)(spawnObjects[currentSelectedCar]))
+            if (preInstantatedObject != spawnObjects[currentSelectedCar])
                 preInstantatedObject = spawnObjects[currentSelectedCar];
             if (preInstantatedObject.transform.name != currentObject.transform.name)
             {
@@ -178,7 +178,7 @@ public class selectCar : MonoBehaviour
         {
             // Panel starts at w/2 and is w wide, so it is centred. At 1280x720 it spans x 320..960
             // from y 72, 468 px tall.
-            GUI.Button(new Rect(((float)(w-w/2)),h*0.2f,((float)(w)),((float)(h*1.3f))),String.Format(textForBuyMode,(currentSelectedCar==0?levelToDisplay2:currentSelectedCar==1?levelToDisplay2:currentSelectedCar==2?levelToDisplay3:currentSelectedCar==3?levelToDisplay4:currentSelectedCar==4?levelToDisplay5:currentSelectedCar==5?levelToDisplay6:currentSelectedCar==6?levelToDisplay7:currentSelectedCar==7?levelToDisplay8:currentSelectedCar==8?levelToDisplay9:System.String.Empty)));
+            GUI.Button(new Rect(w-w/2,h*0.2f,w,h*1.3f),String.Format(textForBuyMode,(currentSelectedCar==0?levelToDisplay2:currentSelectedCar==1?levelToDisplay2:currentSelectedCar==2?levelToDisplay3:currentSelectedCar==3?levelToDisplay4:currentSelectedCar==4?levelToDisplay5:currentSelectedCar==5?levelToDisplay6:currentSelectedCar==6?levelToDisplay7:currentSelectedCar==7?levelToDisplay8:currentSelectedCar==8?levelToDisplay9:System.String.Empty)));
             // Same rect as RACE below, so one button sits in that spot.
             if (GUI.Button(new Rect(Screen.width-140,Screen.height-leftControl.texture.height*3,Screen.width/14,leftControl.texture.height),"BUY"))
             {
