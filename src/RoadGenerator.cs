@@ -46,9 +46,9 @@ public class RoadGenerator : MonoBehaviour
                 {
                     // Integer Range excludes the upper bound, so every prefab index is valid; an
                     // empty array would fail here.
-                    float indexToGenerate = UnityEngine.Random.RandomRange(0, PrefabToInstatiate.Length);
+                    int indexToGenerate = UnityEngine.Random.RandomRange(0, PrefabToInstatiate.Length);
                     zToInstantiate -= 27f;
-                    GameObject current = (GameObject)(UnityEngine.Object.Instantiate(this.PrefabToInstatiate[(int)indexToGenerate], new Vector3(this.transform.position.x, this.transform.position.y, zToInstantiate), this.transform.rotation));
+                    UnityEngine.Object.Instantiate(this.PrefabToInstatiate[indexToGenerate], new Vector3(this.transform.position.x, this.transform.position.y, zToInstantiate), this.transform.rotation);
                     // timeout holds the first delay from Start and restarts the countdown after
                     // each piece.
                     timeToInstantiate = timeout;
