@@ -5,7 +5,7 @@ using UnityEngine;
 public class CheckCollision : MonoBehaviour
 {
     public int timeToWaitUntilFailMenu = 300;
-    private bool isGameOf;
+    private bool isGameOver;
     void Start()
     {
     }
@@ -15,7 +15,7 @@ public class CheckCollision : MonoBehaviour
     {
         // Counts frames, not seconds: 300 frames is 5 s at 60 fps. It then marks the game lost and
         // nearly freezes time.
-        if (isGameOf)
+        if (isGameOver)
         {
             timeToWaitUntilFailMenu--;
             if (timeToWaitUntilFailMenu < 0)
@@ -23,7 +23,7 @@ public class CheckCollision : MonoBehaviour
                 CarControlRemote.isGameLost = true;
                 print("Colide");
                 Time.timeScale = 0.0001f;
-                isGameOf = false;
+                isGameOver = false;
             }
         }
     }
@@ -33,7 +33,7 @@ public class CheckCollision : MonoBehaviour
         // Contacts with objects whose name contains "AI" do not start the countdown.
         if (!collision.transform.name.Contains("AI"))
         {
-            isGameOf = true;
+            isGameOver = true;
             print(collision.transform.name);
         }
     }
