@@ -72,7 +72,7 @@ public class CarControlRemote : MonoBehaviour
             notOnScreenControls = true;
         }
 
-        livesLeft = 3;
+        livesLeft = totalLives;
 
         rb = mainCar.getSelectedCar();
         previousPosition = rb.transform.position.z;
@@ -412,7 +412,7 @@ public class CarControlRemote : MonoBehaviour
                 LoadLevel.levelIndex = 0;
                 isGameFinished = false;
                 Time.timeScale = 1; //Return back the speed to normal
-                livesLeft = 3;
+                livesLeft = totalLives;
                 LoadLevel.levelIndex = 2;
                 waypoint.numberOfCarsFinished = 0;
                 AudioListener.volume = 1;
