@@ -8,7 +8,7 @@ public class CarControlRemote : MonoBehaviour
 {
     private bool isPressed;
     public CarMain mainCar;
-    private CarControl rb;
+    private CarControl carControl;
     public GUITexture leftGuiTexture;
     public GUITexture rightGuiTexture;
     public GUITexture accelerateGuiTexture;
@@ -74,8 +74,8 @@ public class CarControlRemote : MonoBehaviour
 
         livesLeft = totalLives;
 
-        rb = mainCar.getSelectedCar();
-        previousPosition = rb.transform.position.z;
+        carControl = mainCar.getSelectedCar();
+        previousPosition = carControl.transform.position.z;
 
         // Sizes follow the screen. With 720 px height the font is 24, and buttons are 1/8 or 1/7
         // of the width and 144 px high.
@@ -219,46 +219,46 @@ public class CarControlRemote : MonoBehaviour
         if (notOnScreenControls)
         {
             // The tilt value, roughly -1 to 1, is used directly as steering.
-            rb.steerInput = Input.acceleration.x;
+            carControl.steerInput = Input.acceleration.x;
         }
-        if (rb && Application.loadedLevel == 6 || Application.loadedLevel == 7 || Application.loadedLevel == 8)
+        if (carControl && Application.loadedLevel == 6 || Application.loadedLevel == 7 || Application.loadedLevel == 8)
         {
             // The threshold of 30 after the 2.4 factor equals SpeedMS 12.5. Below it the throttle
             // is held fully on; at or above it the throttle is cut.
             if (!(CarMain.SpeedMS * 2.4f >= 30))
             {
-                rb.motorInput = 1;
+                carControl.motorInput = 1;
             }
             else
             {
-                rb.motorInput = 0;
+                carControl.motorInput = 0;
             }
 
             if (!notOnScreenControls)
             {
-                rb.steerInput = 0;
+                carControl.steerInput = 0;
             }
-            rb.brakeInput = 0;
-            rb.handbrakeInput = 0;
-            rb.gearInput = 1;
+            carControl.brakeInput = 0;
+            carControl.handbrakeInput = 0;
+            carControl.gearInput = 1;
         }
 
         // Every touch is tested against every button, so several buttons can act in one frame.
         // Later checks overwrite motorInput set by earlier ones.
         for (int i = 0; i < Input.touchCount; i++)
         {
-            rb = mainCar.getSelectedCar();
+            carControl = mainCar.getSelectedCar();
             if (Input.GetTouch(i).phase != TouchPhase.Ended)
             {
                 if (Input.GetTouch(i).phase != TouchPhase.Canceled)
                 {
                     if (accelerateGuiTexture.HitTest(Input.GetTouch(i).position))
                     {
-                        rb.readUserInput = true;
-                        if (rb)
+                        carControl.readUserInput = true;
+                        if (carControl)
                         {
-                            rb.readUserInput = true;
-                            rb.motorInput = 1;
+                            carControl.readUserInput = true;
+                            carControl.motorInput = 1;
                             if (!isLevelFinished && !isGameFinished)
                             {
                                 // Adds 1 per frame for each touch held on accelerate, so earnings
@@ -273,8 +273,8 @@ public class CarControlRemote : MonoBehaviour
                     {
                         if (leftGuiTexture.HitTest(Input.GetTouch(i).position))
                         {
-                            rb.readUserInput = true;
-                            rb.steerInput = -1;
+                            carControl.readUserInput = true;
+                            carControl.steerInput = -1;
                         }
                     }
 
@@ -283,29 +283,29 @@ public class CarControlRemote : MonoBehaviour
                     {
                         if (rightGuiTexture.HitTest(Input.GetTouch(i).position))
                         {
-                            rb.readUserInput = true;
-                            rb.steerInput = 1;
+                            carControl.readUserInput = true;
+                            carControl.steerInput = 1;
                         }
                     }
 
 
                     if (backGuiTexture.HitTest(Input.GetTouch(i).position))
                     {
-                        rb.readUserInput = true;
+                        carControl.readUserInput = true;
                         // The back button gives -1 only above the same 30 threshold (SpeedMS
                         // 12.5); at or below it, it gives 1.
                         if (!(CarMain.SpeedMS * 2.4f <= 30))
                         {
-                            rb.motorInput = -1;
+                            carControl.motorInput = -1;
                         }
                         else
                         {
-                            rb.motorInput = 1;
+                            carControl.motorInput = 1;
                         }
 
-                        rb.brakeInput = 0;
-                        rb.handbrakeInput = 0;
-                        rb.gearInput = 1;
+                        carControl.brakeInput = 0;
+                        carControl.handbrakeInput = 0;
+                        carControl.gearInput = 1;
                     }
                 }
             }
@@ -322,7 +322,7 @@ public class CarControlRemote : MonoBehaviour
         GUI.skin.button.fontSize = sizeGlobalFont;
 
         // Money also accrues whenever the race is running and the throttle is at least 0.1.
-        if (!isGameFinished && !isLevelFinished && rb.motorInput >= 0.1f)
+        if (!isGameFinished && !isLevelFinished && carControl.motorInput >= 0.1f)
         {
             moneyToBuy += Time.deltaTime;
         }
@@ -337,8 +337,8 @@ public class CarControlRemote : MonoBehaviour
         GUI.Label(new Rect(0, GUI.skin.label.fontSize * 2, 1000, 300), string.Format("$ {0:00}", moneyToBuy));
 
 
-        print(rb.transform.rotation.y);
-        if (moneyToBuy > 100 && (rb.transform.rotation.eulerAngles.y < 100 || rb.transform.rotation.eulerAngles.y > 260))
+        print(carControl.transform.rotation.y);
+        if (moneyToBuy > 100 && (carControl.transform.rotation.eulerAngles.y < 100 || carControl.transform.rotation.eulerAngles.y > 260))
         {
             isGameFinished = true;
         }
